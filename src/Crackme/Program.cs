@@ -1,29 +1,14 @@
 using System;
+using System.Windows.Forms;
 
-namespace crackme
+namespace Crackme
 {
-    class Program
+    static class Program
     {
-        static void Main(string[] args)
+        [STAThread]
+        static void Main()
         {
-            Console.Write("Insert key: ");
-            // ReadLine gives null at end of input; validateKey then reports the key invalid
-            // instead of throwing.
-            string key = Console.ReadLine();
-            validate va = new validate();
-            if (va.validateKey(key))
-            {
-                Console.WriteLine("You can validate using this password");
-                // Holds the window open so the result can be read.
-                Console.ReadKey();
-            }
-            else
-            {
-                Console.WriteLine("Invalid password");
-                Console.ReadKey();
-            }
-            
-            
+            Application.Run(new Form1());
         }
     }
 }
