@@ -1,11 +1,37 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
 namespace Crackme.Tests
 {
+    public class StartTests
+    {
+        [Fact]
+        public void MainOpensTheCrackmeWindow()
+        {
+            var thread = new Thread(() => typeof(Form1).Assembly.EntryPoint.Invoke(null, null));
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Form1 window = null;
+            for (int i = 0; i < 100 && window == null; i++)
+            {
+                Thread.Sleep(100);
+                window = Application.OpenForms.OfType<Form1>().FirstOrDefault();
+            }
+
+            string[] texts = (string[])window.Invoke(new Func<string[]>(() =>
+                window.Controls.Cast<Control>().Where(c => c.Visible).Select(c => c.Text).ToArray()));
+            window.Invoke(new Action(window.Close));
+
+            Assert.True(thread.Join(10000));
+            Assert.Equal("Crackme", window.Text);
+            Assert.Equal(new[] { "Password", "Username", "Enter your password:", "Enter your username:", "Check" }, texts);
+        }
+    }
+
     public class CredentialCheckTests : IDisposable
     {
         readonly Form1 form = new Form1();
