@@ -75,7 +75,7 @@ namespace Crackme
             }
 
             // Check for inconsistencies in the password.
-            for (var x = 0; x < password.Length && !ok; x++)
+            for (var x = 0; x < password.Length && ok != false; x++)
             {
                 if (password[x] < '0' || password[x] > '9')
                 {

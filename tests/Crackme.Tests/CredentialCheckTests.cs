@@ -128,6 +128,7 @@ namespace Crackme.Tests
         [InlineData("12345678", "1234567", "Weak password.")]
         [InlineData("12345", "12345678", null)]
         [InlineData("c1", "12345678", "Username contains wrong characters.")]
+        [InlineData("abdefimo", "abdefimo", "Password contains wrong characters.")]
         [InlineData("A", "`123456789", null)]
         [InlineData("1234", "87654321", "The random generated credentials don't match.")]
         public void CheckerAppliesItsRulesInOrder(string username, string password, string reason)
