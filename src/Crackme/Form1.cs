@@ -10,7 +10,7 @@ namespace Crackme
         /// </summary>
         public bool try_again;
 
-        private System.ComponentModel.IContainer components;
+        private System.ComponentModel.IContainer components = null;
         private Button button1;
         private TextBox textBox1;
         private TextBox textBox2;
